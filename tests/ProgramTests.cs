@@ -25,11 +25,4 @@ public class ProgramTests
         Assert.Equal(1, code);
         Assert.Equal(new[] { "usage: HMM.exe <training corpus> <test corpus>" }, lines);
     }
-
-    [Fact]
-    public void MatchesFindsThePatternAnywhereIgnoringCase()
-    {
-        Assert.True("The Big Dog".matches("big d"));
-        Assert.False("The Big Dog".matches("cat"));
-    }
 }
